@@ -170,8 +170,8 @@ namespace Quering1Example
 
             Console.WriteLine("8. ----------------");
 
-            // This session comes straight from the session factory holder; nothing in this method
-            // closes it.
+            // This session comes straight from the session factory holder; it is closed once the
+            // results are printed.
             ISession session = ActiveRecordMediator.GetSessionFactoryHolder().CreateSession(typeof(Osoba));
             // The positional ? parameter is filled by index 0; the implicit join on o.Jednostka
             // gives the same result as query 6.
@@ -182,6 +182,7 @@ namespace Quering1Example
             {
                 Console.WriteLine(item.ImieNazwisko);
             }
+            session.Close();
 
 
             Console.ReadLine();
